@@ -1,0 +1,25 @@
+using UnityEngine;
+using com.ootii.Geometry;
+using com.ootii.Helpers;
+using com.ootii.Input;
+using com.ootii.Cameras;
+
+public class gogonow : MonoBehaviour {
+	// Use this for initialization
+	 void Start () {
+	
+	}
+	/// <summary>
+	/// Needs a NavMeshAgent on this object, which then paths toward vv.
+	/// </summary>
+	public void gotonow(Vector3 vv)
+	{
+		GetComponent<NavMeshAgent> ().SetDestination (vv);
+
+	}
+	
+	// Update is called once per frame
+	 void Update () {
+	
+	}
+}
