@@ -66,7 +66,7 @@ public class ScoreBoardTest : MonoBehaviour {
 				scorelist.transform.parent = parrent.transform;
 				scorelist.transform.localScale = new Vector3(1, 1, 1);
 				scorelist.transform.localPosition = Vector3.zero;
-					scorelist.transform.localRotation = new Quaternion(0, 0, 0, 0);
+					scorelist.transform.localRotation = Quaternion.Euler(0, 0, 0);
 				if(colored){
 					scorelist.GetComponent<Image>().color = new Color(scorelist.GetComponent<Image>().color.r,scorelist.GetComponent<Image>().color.g,scorelist.GetComponent<Image>().color.b, 0.15f);
 				}

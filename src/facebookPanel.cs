@@ -120,11 +120,11 @@ public class facebookPanel : MonoBehaviour {
         }
           else if (!String.IsNullOrEmpty(result.Error))
         {
-            
+            return;
         }
         else if (result.Cancelled)
         {
-           
+            return;
         }
         else if (!String.IsNullOrEmpty(result.RawResult))
         {
@@ -181,9 +181,11 @@ public class facebookPanel : MonoBehaviour {
         }
         else if (!String.IsNullOrEmpty(result.Error))
         {
+            return;
         }
         else if (result.Cancelled)
         {
+            return;
         }
         else if (!String.IsNullOrEmpty(result.RawResult))
         {

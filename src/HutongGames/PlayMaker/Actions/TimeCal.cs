@@ -25,7 +25,7 @@ namespace HutongGames.PlayMaker.Actions
 			TimeSpan timeDiff = timeStart.Subtract(timeEnd);
 			TimeOut.Value = timeDiff.TotalSeconds.ToString ();
 			// Only a decimal point is allowed, so a negative gap fails to parse and ttt becomes 0.
-			float.TryParse (TimeOut.Value, NumberStyles.AllowDecimalPoint, CultureInfo.CreateSpecificCulture ("en-US"), out ttt);
+			float.TryParse (TimeOut.Value, NumberStyles.AllowDecimalPoint, CultureInfo.CurrentCulture, out ttt);
 			TimeOut_float.Value = ttt;
 			Fsm.Event (timeDiff.TotalSeconds >= SecondCompare.Value ? yes : no);
 
