@@ -64,9 +64,9 @@ public class ScoreBoardTest : MonoBehaviour {
 			{
 				GameObject scorelist = Instantiate(preffab, parrent.transform) as GameObject;
 				scorelist.transform.parent = parrent.transform;
-				scorelist.transform.localScale = new Vector3(1, 1, 1);
+				scorelist.transform.localScale = Vector3.one;
 				scorelist.transform.localPosition = Vector3.zero;
-					scorelist.transform.localRotation = Quaternion.Euler(0, 0, 0);
+					scorelist.transform.localRotation = Quaternion.identity;
 				if(colored){
 					scorelist.GetComponent<Image>().color = new Color(scorelist.GetComponent<Image>().color.r,scorelist.GetComponent<Image>().color.g,scorelist.GetComponent<Image>().color.b, 0.15f);
 				}

@@ -39,7 +39,7 @@ public class facebookPanel : MonoBehaviour {
            
         }else
         {
-            linkFBacc.transform.localScale = new Vector3(1, 1, 1);
+            linkFBacc.transform.localScale = Vector3.one;
         }
 	}
 	
@@ -58,7 +58,7 @@ public class facebookPanel : MonoBehaviour {
         {
             Debug.Log("login");
             FB.API("/me", HttpMethod.GET, Requestme);
-            inviteNow.transform.localScale=new Vector3(1, 1, 1);
+            inviteNow.transform.localScale=Vector3.one;
            
         }
         else
@@ -78,7 +78,7 @@ public class facebookPanel : MonoBehaviour {
     private void OnHideUnity(bool isGameShown)
     {
        
-        codeID.transform.localScale = new Vector3(1, 1, 1);
+        codeID.transform.localScale = Vector3.one;
     }
     protected void HandleResult(IResult result)
     {
@@ -88,9 +88,9 @@ public class facebookPanel : MonoBehaviour {
         {
 
             Debug.Log("login");
-            codeID.transform.localScale = new Vector3(1, 1, 1);
+            codeID.transform.localScale = Vector3.one;
             FB.API("/me?fields=name", HttpMethod.GET, Requestme);
-            inviteNow.transform.localScale = new Vector3(1, 1, 1);
+            inviteNow.transform.localScale = Vector3.one;
 
 
             return;
@@ -154,11 +154,11 @@ public class facebookPanel : MonoBehaviour {
         token.Value = idname.text;
        
         
-        inviteNow.transform.localScale = new Vector3(1, 1, 1);
+        inviteNow.transform.localScale = Vector3.one;
      
-        ranking.transform.localScale = new Vector3(1, 1, 1);
+        ranking.transform.localScale = Vector3.one;
 
-        codeID.transform.localScale = new Vector3(1, 1, 1);
+        codeID.transform.localScale = Vector3.one;
 
     }
 

@@ -16,7 +16,7 @@ public class touchpos : MonoBehaviour {
 	public void poshere (Vector3 v )
 	{
 		// Identity rotation replaces whatever rotation the prefab itself has.
-		GameObject obj = Instantiate (prefabb, v, Quaternion.Euler (0, 0, 0)) as GameObject;
+		GameObject obj = Instantiate (prefabb, v, Quaternion.identity) as GameObject;
 
 	}
 	// Update is called once per frame

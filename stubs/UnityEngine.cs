@@ -127,7 +127,7 @@ namespace UnityEngine
 	public class Transform : Component, IEnumerable
 	{
 		public Vector3 localPosition;
-		public Vector3 localScale = new Vector3(1, 1, 1);
+		public Vector3 localScale = Vector3.one;
 		public Quaternion localRotation;
 		Transform parentTransform;
 		List<Transform> children = new List<Transform>();
@@ -186,6 +186,7 @@ namespace UnityEngine
 		}
 
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
+		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
@@ -217,15 +218,7 @@ namespace UnityEngine
 			this.w = w;
 		}
 
-		// Degrees about z, then x, then y.
-		public static Quaternion Euler(float x, float y, float z)
-		{
-			double r = Math.PI / 360;
-			float cx = (float)Math.Cos(x * r), sx = (float)Math.Sin(x * r);
-			float cy = (float)Math.Cos(y * r), sy = (float)Math.Sin(y * r);
-			float cz = (float)Math.Cos(z * r), sz = (float)Math.Sin(z * r);
-			return new Quaternion(cy * sx * cz + sy * cx * sz, sy * cx * cz - cy * sx * sz, cy * cx * sz - sy * sx * cz, cy * cx * cz + sy * sx * sz);
-		}
+		public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
 	}
 
 	public struct Color

@@ -116,7 +116,7 @@ public class JobTests
 		FB.AccountName = "Kim";
 		var without = Panel();
 		without.gameObject.SendMessage("Start");
-		Assert.Equal(new Vector3(1, 1, 1), without.linkFBacc.transform.localScale);
+		Assert.Equal(Vector3.one, without.linkFBacc.transform.localScale);
 		Assert.Equal(Vector3.zero, without.inviteNow.transform.localScale);
 		Assert.False(FB.IsLoggedIn);
 
@@ -142,7 +142,7 @@ public class JobTests
 		panel.CallFBLogin();
 		Assert.Equal(new[] { "Sam", "Sam" }, new[] { panel.idname.text, globals.GetFsmString("user").Value });
 		foreach (var shown in new[] { panel.inviteNow, panel.ranking, panel.codeID })
-			Assert.Equal(new Vector3(1, 1, 1), shown.transform.localScale);
+			Assert.Equal(Vector3.one, shown.transform.localScale);
 	}
 
 	[Fact]
