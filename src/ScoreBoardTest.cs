@@ -62,7 +62,7 @@ public class ScoreBoardTest : MonoBehaviour {
 			Debug.Log(listname.Count);
 			for (int i = 0; i < listname.Count; i++)
 			{
-				GameObject scorelist = Instantiate(preffab, parrent.transform) as GameObject;
+				GameObject scorelist = Instantiate(preffab, parrent.transform);
 				scorelist.transform.parent = parrent.transform;
 				scorelist.transform.localScale = Vector3.one;
 				scorelist.transform.localPosition = Vector3.zero;

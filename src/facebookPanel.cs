@@ -150,8 +150,7 @@ public class facebookPanel : MonoBehaviour {
        
 
        // PlayMaker FSMs read the name from the global "user".
-       FsmString token=FsmVariables.GlobalVariables.GetFsmString("user");
-        token.Value = idname.text;
+       FsmVariables.GlobalVariables.GetFsmString("user").Value = idname.text;
        
         
         inviteNow.transform.localScale = Vector3.one;
@@ -203,15 +202,13 @@ public class facebookPanel : MonoBehaviour {
         // Splitting at colon and brace turns {"key":true, into "key" and true, so u[1] is the
         // first value.
         string[] u = t[0].Split(new string[] { ":", "{" }, StringSplitOptions.RemoveEmptyEntries);
-        string u2 = u[1];
 
 
         
-        if (u2 == "true")
+        if (u[1] == "true")
         {
-            FsmFloat token=FsmVariables.GlobalVariables.GetFsmFloat("gold_drop_bonusall");
             // Each invite reported as true adds 1, with no upper bound.
-            token.Value += 1;
+            FsmVariables.GlobalVariables.GetFsmFloat("gold_drop_bonusall").Value += 1;
 
 
 

@@ -16,7 +16,7 @@ public class touchpos : MonoBehaviour {
 	public void poshere (Vector3 v )
 	{
 		// Identity rotation replaces whatever rotation the prefab itself has.
-		GameObject obj = Instantiate (prefabb, v, Quaternion.identity) as GameObject;
+		Instantiate (prefabb, v, Quaternion.identity);
 
 	}
 	// Update is called once per frame
