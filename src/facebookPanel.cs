@@ -138,15 +138,15 @@ public class facebookPanel : MonoBehaviour {
        Debug.Log(rs);
 
        
-        string[] s = {","};
+        string[] separator = {","};
         // The name is read by position: the first comma-separated field is split at the colon and
         // unquoted, so {"name":"Sam","id":"1"} gives Sam. A name holding a comma or colon is cut
         // there.
-        string[] t = result.RawResult.Split(s, StringSplitOptions.RemoveEmptyEntries);
-        string u = t[0]; //name
+        string[] fields = result.RawResult.Split(separator, StringSplitOptions.RemoveEmptyEntries);
+        string nameField = fields[0];
 
-        string[] f = u.Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
-        idname.text = f[1].Replace("\"", string.Empty);
+        string[] nameParts = nameField.Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+        idname.text = nameParts[1].Replace("\"", string.Empty);
        
 
        // PlayMaker FSMs read the name from the global "user".
@@ -197,15 +197,15 @@ public class facebookPanel : MonoBehaviour {
         }
         Debug.Log(result.RawResult);
 
-        string[] s = { "," };
-        string[] t = result.RawResult.Split(s, StringSplitOptions.RemoveEmptyEntries);
-        // Splitting at colon and brace turns {"key":true, into "key" and true, so u[1] is the
+        string[] separator = { "," };
+        string[] fields = result.RawResult.Split(separator, StringSplitOptions.RemoveEmptyEntries);
+        // Splitting at colon and brace turns {"key":true, into "key" and true, so keyAndValue[1] is the
         // first value.
-        string[] u = t[0].Split(new string[] { ":", "{" }, StringSplitOptions.RemoveEmptyEntries);
+        string[] keyAndValue = fields[0].Split(new string[] { ":", "{" }, StringSplitOptions.RemoveEmptyEntries);
 
 
         
-        if (u[1] == "true")
+        if (keyAndValue[1] == "true")
         {
             // Each invite reported as true adds 1, with no upper bound.
             FsmVariables.GlobalVariables.GetFsmFloat("gold_drop_bonusall").Value += 1;
