@@ -10,11 +10,11 @@ public class gogonow : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// Needs a NavMeshAgent on this object, which then paths toward vv.
+	/// Needs a NavMeshAgent on this object, which then paths toward destination.
 	/// </summary>
-	public void gotonow(Vector3 vv)
+	public void gotonow(Vector3 destination)
 	{
-		GetComponent<NavMeshAgent> ().SetDestination (vv);
+		GetComponent<NavMeshAgent> ().SetDestination (destination);
 
 	}
 	

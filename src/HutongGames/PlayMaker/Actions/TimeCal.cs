@@ -15,7 +15,7 @@ namespace HutongGames.PlayMaker.Actions
 		public FsmFloat TimeOut_float;
 		public FsmEvent yes;
 		public FsmEvent no;
-		float ttt;
+		float seconds;
 		public override void OnEnter()
 		{
 			DateTime timeStart = Convert.ToDateTime(TimeStart.Value);
@@ -24,9 +24,9 @@ namespace HutongGames.PlayMaker.Actions
 			// Result is start minus end, so the gap is positive only when TimeStart is later.
 			TimeSpan timeDiff = timeStart.Subtract(timeEnd);
 			TimeOut.Value = timeDiff.TotalSeconds.ToString ();
-			// Only a decimal point is allowed, so a negative gap fails to parse and ttt becomes 0.
-			float.TryParse (TimeOut.Value, NumberStyles.AllowDecimalPoint, CultureInfo.CurrentCulture, out ttt);
-			TimeOut_float.Value = ttt;
+			// Only a decimal point is allowed, so a negative gap fails to parse and seconds becomes 0.
+			float.TryParse (TimeOut.Value, NumberStyles.AllowDecimalPoint, CultureInfo.CurrentCulture, out seconds);
+			TimeOut_float.Value = seconds;
 			Fsm.Event (timeDiff.TotalSeconds >= SecondCompare.Value ? yes : no);
 
 			Finish ();
