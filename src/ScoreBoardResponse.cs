@@ -31,6 +31,6 @@ namespace AssemblyCSharp
 
 		public string getResult_point() { return scoreList[0].GetValue().ToString(); }
 
-		public IList<Game.Score> getlist_name() { return scoreList; }
+		public IList<Game.Score> getScoreList() { return scoreList; }
 	}
 }

@@ -19,7 +19,7 @@ public class ScoreBoardTest : MonoBehaviour {
 	public Text myname;
 	public Text points;
 	bool updated;
-	bool updated1;
+	bool listUpdated;
 	private Constant cons = new Constant () ;
 	public double userScore = 1000;
 	public double Score1 =2000;
@@ -28,7 +28,7 @@ public class ScoreBoardTest : MonoBehaviour {
 
 	public int max = 2;
 	public int offSet = 1;
-	IList<Game.Score> listname;
+	IList<Game.Score> scores;
 
 	void Start() {
 		sp = new ServiceAPI(cons.apiKey, cons.secretKey);
@@ -54,13 +54,13 @@ public class ScoreBoardTest : MonoBehaviour {
 		}
 
 		// Builds the rows once, only after the rank block has started the top-five request.
-		if (!updated1 && updated && callBack.getlist_name()!=null)
+		if (!listUpdated && updated && callBack.getScoreList()!=null)
 		{
-			updated1 = true;
+			listUpdated = true;
 
-			listname =callBack.getlist_name();
-			Debug.Log(listname.Count);
-			for (int i = 0; i < listname.Count; i++)
+			scores =callBack.getScoreList();
+			Debug.Log(scores.Count);
+			for (int i = 0; i < scores.Count; i++)
 			{
 				GameObject scorelist = Instantiate(preffab, parrent.transform);
 				scorelist.transform.parent = parrent.transform;
@@ -74,8 +74,8 @@ public class ScoreBoardTest : MonoBehaviour {
 					scorelist.GetComponent<Image>().color = new Color(scorelist.GetComponent<Image>().color.r,scorelist.GetComponent<Image>().color.g,scorelist.GetComponent<Image>().color.b, 0);
 
 				PlayMakerFSM playmaker = scorelist.GetComponent<PlayMakerFSM> ();
-				playmaker.FsmVariables.GetFsmString ("name").Value = listname [i].GetUserName ();
-				playmaker.FsmVariables.GetFsmString ("point").Value = listname[i].GetValue().ToString ();
+				playmaker.FsmVariables.GetFsmString ("name").Value = scores [i].GetUserName ();
+				playmaker.FsmVariables.GetFsmString ("point").Value = scores[i].GetValue().ToString ();
 				// Position is the 1-based index in the returned list order.
 				playmaker.FsmVariables.GetFsmString ("st").Value = (i + 1).ToString ();
 				playmaker.SendEvent ("y");
@@ -109,7 +109,7 @@ public class ScoreBoardTest : MonoBehaviour {
 		scoreBoardService = sp.BuildScoreBoardService();
 		scoreBoardService.GetTopNRankers(cons.gameName,5,callBack);
 
-		updated1 = false;
+		listUpdated = false;
 	}
 		
 
